@@ -104,6 +104,7 @@ namespace Alvotor.WPF.Clipboard {
             img.BeginInit();
             img.StreamSource = mem;
             img.EndInit();
+            img.Freeze();
             _image = img;
         }
         protected override void Perform() {
