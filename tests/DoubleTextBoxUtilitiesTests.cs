@@ -11,19 +11,14 @@ namespace Alvotor.WPF.Tests {
 		}
 
 		[Fact]
-		public void ParseSplitsTextWithAPointAndPadsTheDecimals() {
+		public void ParseSplitsTheTextAtThePointAndPadsTheDecimals() {
 			double value;
 			String whole, decimals;
 			Assert.True(DoubleTextBoxUtilities.Parse("12.3", out value, out whole, out decimals, 2));
 			Assert.Equal(12.3, value);
 			Assert.Equal("12", whole);
 			Assert.Equal("30", decimals);
-		}
-
-		[Fact]
-		public void ParseTakesTextWithoutAPointAsTheWholeNumber() {
-			double value;
-			String whole, decimals;
+			// Without a point the whole text is the whole number.
 			Assert.True(DoubleTextBoxUtilities.Parse("-7", out value, out whole, out decimals, 2));
 			Assert.Equal(-7d, value);
 			Assert.Equal("-7", whole);
