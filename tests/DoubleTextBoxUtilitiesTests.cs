@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using Alvotor.WPF.SpinTextBox;
 using Xunit;
 
@@ -33,6 +35,23 @@ namespace Alvotor.WPF.Tests {
 			Assert.Equal(0d, value);
 			Assert.Equal("0", decimals);
 			Assert.Throws<ArgumentException>(() => DoubleTextBoxUtilities.Parse("1", out value, out whole, out decimals, -1));
+		}
+
+		[Fact]
+		public void ParseAndFabricateUseTheCultureDecimalSeparator() {
+			var culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try {
+				double value;
+				String whole, decimals;
+				Assert.True(DoubleTextBoxUtilities.Parse("5,25", out value, out whole, out decimals, 2));
+				Assert.Equal("5", whole);
+				Assert.Equal("25", decimals);
+				Assert.Equal(5.25, DoubleTextBoxUtilities.Fabricate(whole, decimals, 0, 100, false));
+			}
+			finally {
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]

@@ -128,14 +128,12 @@ namespace Alvotor.WPF.SpinTextBox {
 				if (!this.IsEnabled)
 					return;
 
-				// Listeners are told before the text changes, and they also hear null; a null
-				// value leaves the text as it was, which SetTextBoxText relies on to only move the
-				// caret.
-				NotifyOnValueChanged(value);
-
+				// A null value leaves the text as it was, and listeners are not told, which
+				// SetTextBoxText relies on to only move the caret.
 				if (value == null)
 					return;
 				Control.Text = DoubleTextBoxUtilities.Format(value.Value, this.DecimalPlaces);
+				NotifyOnValueChanged(value);
 			}
 		}
 

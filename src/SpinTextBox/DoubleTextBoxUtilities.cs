@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Alvotor.Utilities.Extensions;
 using System.Text;
 
@@ -64,13 +65,12 @@ namespace Alvotor.WPF.SpinTextBox {
 				decimalNumber += "0";
 
 			bool success = false;
-			// Parsing uses the current culture, while the split below always looks for '.', so the
-			// two can disagree under a comma decimal separator.
+			// Parsing and the split below both use the current culture's decimal separator.
 			if (Double.TryParse((String)source, out value))
 				success = true;
 
 			//We have some decimal places indicator
-			int wholestPos = source.IndexOf('.');
+			int wholestPos = source.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 			if (wholestPos >= 0) {
 				//Make sure that the decimal always contains the correct amount of decimal placesS
 				for (int a = 0; a < decimalPlaces; a++)
@@ -106,7 +106,7 @@ namespace Alvotor.WPF.SpinTextBox {
 
 			//Can we reparse the whole number?
 			double result;
-			if (double.TryParse(wholePart + "." + decimalPart, out result)) {
+			if (double.TryParse(wholePart + NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + decimalPart, out result)) {
 				//Clamp the whole
 				if (minValue < maxValue) {
 					if (result < minValue) {
