@@ -66,20 +66,20 @@ namespace Alvotor.WPF.SpinTextBox {
 
 			bool success = false;
 			// Parsing and the split below both use the current culture's decimal separator.
-			if (Double.TryParse((String)source, out value))
+			if (Double.TryParse(source, out value))
 				success = true;
 
 			//We have some decimal places indicator
-			int wholestPos = source.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
-			if (wholestPos >= 0) {
+			int decimalPos = source.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+			if (decimalPos >= 0) {
 				//Make sure that the decimal always contains the correct amount of decimal placesS
 				for (int a = 0; a < decimalPlaces; a++)
 					source += "0";
 
 				//Get the whole number (which might be empty)
-				wholeNumber = source.SafeSubstring(0, wholestPos);
+				wholeNumber = source.SafeSubstring(0, decimalPos);
 				//Get the decimal numbers
-				decimalNumber = source.SafeSubstring(wholestPos + 1, decimalPlaces);
+				decimalNumber = source.SafeSubstring(decimalPos + 1, decimalPlaces);
 			}
 			else {
 				// With no point, the whole text, a minus sign included, counts as the whole part.
@@ -154,7 +154,7 @@ namespace Alvotor.WPF.SpinTextBox {
 				return (Double)((float)increment);
 
 			if (increment is Double)
-				return (Double)((Double)increment);
+				return (Double)increment;
 
 			return null;
 		}
