@@ -391,7 +391,7 @@ namespace Alvotor.WPF.SpinTextBox {
 					Console.WriteLine("Changing sign of the value");
 					// Negating may leave the range, for example 5 with MinValue 0, so the result
 					// is clamped back in.
-					double newValue = ((double)currentValue) * -1d;
+					double newValue = currentValue * -1d;
 					if (newValue < this.MinValue)
 						newValue = this.MinValue;
 					if (newValue > this.MaxValue)
@@ -695,13 +695,13 @@ namespace Alvotor.WPF.SpinTextBox {
 								e.Handled = true;
 
 								//Get the position before and after this character
-								String beforeWholePos = decimalNumber.SafeSubstring(0, currentPos - decimalStart);
+								String beforeDecimalPos = decimalNumber.SafeSubstring(0, currentPos - decimalStart);
 								// The typed digit always replaces the decimal under the caret, so
 								// the decimals keep their length; Parse pads them with zeros.
-								String afterWholePos = decimalNumber.SafeSubstring(currentPos - decimalStart + 1);
+								String afterDecimalPos = decimalNumber.SafeSubstring(currentPos - decimalStart + 1);
 
 								//Merge the insert and add back the whole
-								var insertResult = DoubleTextBoxUtilities.Fabricate(wholeNumber, beforeWholePos + KeyUtilities.KeyToString(e.Key, false) + afterWholePos, this.MinValue, this.MaxValue, false);
+								var insertResult = DoubleTextBoxUtilities.Fabricate(wholeNumber, beforeDecimalPos + KeyUtilities.KeyToString(e.Key, false) + afterDecimalPos, this.MinValue, this.MaxValue, false);
 								if (insertResult == null) {
 									Log("PartD: Cannot edit number", e.Key);
 									break;
@@ -717,17 +717,17 @@ namespace Alvotor.WPF.SpinTextBox {
 								e.Handled = true;
 
 								//Get the position before and after this character
-								beforeWholePos = decimalNumber.SafeSubstring(0, currentPos - decimalStart);
-								afterWholePos = decimalNumber.SafeSubstring(currentPos - decimalStart + 1);
+								beforeDecimalPos = decimalNumber.SafeSubstring(0, currentPos - decimalStart);
+								afterDecimalPos = decimalNumber.SafeSubstring(currentPos - decimalStart + 1);
 
-								var delecount = DoubleTextBoxUtilities.Fabricate(wholeNumber, beforeWholePos + afterWholePos, this.MinValue, this.MaxValue, false);
-								if (delecount == null) {
+								var delResult = DoubleTextBoxUtilities.Fabricate(wholeNumber, beforeDecimalPos + afterDecimalPos, this.MinValue, this.MaxValue, false);
+								if (delResult == null) {
 									Log("PartD: Cannot delete number", e.Key);
 									break;
 								}
 
 								//Remain in the same spot
-								this.SetTextBoxText(delecount, currentPos);
+								this.SetTextBoxText(delResult, currentPos);
 
 								break;
 
@@ -743,16 +743,16 @@ namespace Alvotor.WPF.SpinTextBox {
 								e.Handled = true;
 
 								//Get the position before and after this character
-								beforeWholePos = decimalNumber.SafeSubstring(0, (currentPos - 1) - decimalStart);
-								afterWholePos = decimalNumber.SafeSubstring(currentPos - decimalStart);
+								beforeDecimalPos = decimalNumber.SafeSubstring(0, (currentPos - 1) - decimalStart);
+								afterDecimalPos = decimalNumber.SafeSubstring(currentPos - decimalStart);
 
-								var backcount = DoubleTextBoxUtilities.Fabricate(wholeNumber, beforeWholePos + afterWholePos, this.MinValue, this.MaxValue, false);
-								if (backcount == null) {
+								var backResult = DoubleTextBoxUtilities.Fabricate(wholeNumber, beforeDecimalPos + afterDecimalPos, this.MinValue, this.MaxValue, false);
+								if (backResult == null) {
 									Log("PartD: Cannot backspace over number", e.Key);
 									break;
 								}
 
-								this.SetTextBoxText(backcount, currentPos - 1);
+								this.SetTextBoxText(backResult, currentPos - 1);
 
 								break;
 							case Key.Decimal:
