@@ -44,12 +44,12 @@ namespace Alvotor.WPF.Clipboard {
         /// caller is not notified.
         /// </summary>
         public void Execute() {
-            Thread t = new Thread(DoThis);
+            Thread t = new Thread(PerformWithRetries);
             t.IsBackground = true;
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
         }
-        private void DoThis() {
+        private void PerformWithRetries() {
             bool success = false;
             int retries = NumberOfRetries;
             TimeSpan delay = RetryDelay;
